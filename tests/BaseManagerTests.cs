@@ -1,0 +1,41 @@
+using System.Data;
+using Microsoft.Data.Sqlite;
+using Xunit;
+namespace EasyAttendance.DataAccess
+{
+    public class BaseManagerTests
+    {
+        class Shared : BaseManager
+        {
+            public Shared(ref SqliteConnection c, ref SqliteTransaction t) : base(ref c, ref t) { }
+            public void Insert() => new SqliteCommand("INSERT INTO t DEFAULT VALUES", Connection(), Transaction()).ExecuteNonQuery();
+        }
+
+        [Fact]
+        public void ReusesOpenConnectionAndReplacesClosedOne()
+        {
+            var cn = new SqliteConnection("Data Source=:memory:");
+            SqliteTransaction tx = null;
+            cn.Open();
+            using (var reused = new BaseManager(ref cn, ref tx)._BeginTransaction())
+                Assert.Same(cn, reused.Connection);
+            cn.Close();
+            using var opened = new BaseManager(ref cn, ref tx)._BeginTransaction();
+            Assert.NotSame(cn, opened.Connection);
+            Assert.Equal(ConnectionState.Open, opened.Connection.State);
+        }
+
+        [Fact]
+        public void ManagersShareConnectionAndTransaction()
+        {
+            var cn = new SqliteConnection("Data Source=:memory:");
+            cn.Open();
+            new SqliteCommand("CREATE TABLE t(x)", cn).ExecuteNonQuery();
+            var tx = cn.BeginTransaction();
+            new Shared(ref cn, ref tx).Insert();
+            new Shared(ref cn, ref tx).Insert();
+            tx.Rollback();
+            Assert.Equal(0L, new SqliteCommand("SELECT COUNT(*) FROM t", cn).ExecuteScalar());
+        }
+    }
+}
