@@ -82,7 +82,7 @@ namespace EasyAttendance.DataAccess
         string GetConnectionString()
         {
             string keyField = "DMS.IP.DAL.ConnectionString";
-            string connectionString = "";
+            string connectionString = System.Configuration.ConfigurationManager.AppSettings[keyField];
             return connectionString;
         }
 

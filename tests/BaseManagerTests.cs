@@ -12,6 +12,22 @@ namespace EasyAttendance.DataAccess
         }
 
         [Fact]
+        public void OpensConfiguredDatabaseAndCommits()
+        {
+            var tx = new EasyAttendanceManager()._BeginTransaction();
+            var cn = tx.Connection;
+            Assert.EndsWith("EasyAttendance.db", cn.DataSource);
+            new SqliteCommand("CREATE TABLE IF NOT EXISTS t(x)", cn, tx).ExecuteNonQuery();
+            var id = new SqliteCommand("INSERT INTO t DEFAULT VALUES RETURNING rowid", cn, tx).ExecuteScalar();
+            tx.Commit();
+            using var other = new SqliteConnection("Data Source=" + cn.DataSource);
+            other.Open();
+            var read = new SqliteCommand("SELECT COUNT(*) FROM t WHERE rowid = $id", other);
+            read.Parameters.AddWithValue("$id", id);
+            Assert.Equal(1L, read.ExecuteScalar());
+        }
+
+        [Fact]
         public void ReusesOpenConnectionAndReplacesClosedOne()
         {
             var cn = new SqliteConnection("Data Source=:memory:");
