@@ -82,8 +82,7 @@ namespace EasyAttendance.DataAccess
         string GetConnectionString()
         {
             string keyField = "DMS.IP.DAL.ConnectionString";
-            string connectionString = System.Configuration.ConfigurationManager.AppSettings[keyField];
-            return connectionString;
+            return System.Configuration.ConfigurationManager.AppSettings[keyField];
         }
 
 
